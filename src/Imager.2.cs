@@ -466,6 +466,11 @@ namespace ImagerNet
             return IMAGER_GetDeviceType();
         }
 
+        public IMAGER_MODULE_TYPE GetImagerType()
+        {
+            return IMAGER_GetImagerType();
+        }
+
         /// <summary>
         /// Continuous mode always forces m_bSyncMode to true. Turning continuous mode off does not
         /// reset m_bSyncMode, so a value set by RegHotKey or an earlier continuous setting remains.
@@ -1091,6 +1096,7 @@ namespace ImagerNet
         public Imager()
         {
             this.msgWinCall = new ImagerMessageWindow(this);
+            IMAGER_SetHwnd(this.msgWinCall.Hwnd);
         }
     }
 }
