@@ -3,7 +3,8 @@
  * this machine. What it "sees" is the file named by the environment variable IMAGER_SCANS (default
  * scans.txt in the current folder), read at IMAGER_Open: one barcode a line, the symbology's name,
  * one space, the data. IMAGER_Read takes the next one and posts WM_SCAN_DATA, through the coredll
- * stand-in, to the window given by IMAGER_SetHwnd. Options are kept and read back.
+ * stand-in, to the window given by IMAGER_SetHwnd. Options are kept and read back. A picture, of
+ * the camera or of an image capture (IQ), is a blank 1x1 bitmap saved where the options say.
  * Each export has the form its declaration in src/Imager.2.cs marshals to: strings as UTF-8 char*,
  * Boolean as a 4-byte BOOL, enums as int, each option block at the size of its C# struct.
  */
@@ -18,6 +19,7 @@ typedef int BOOL;
 #define FALSE 0
 
 #define WM_SCAN_DATA 0x815E
+#define WM_IQ_DATA 0x817C
 #define DEVICE_UNKNOWN 15
 #define IMAGER_SDL_SE4500 2
 #define TYPE_MAX 64     /* type bytes the caller's buffer holds, the terminating zero included */
@@ -72,6 +74,10 @@ static int g_nScanDataType = 0;
 static BOOL g_bPicklistMode = FALSE;
 static unsigned short g_uAimOnRate = 0;
 static unsigned short g_uAimOffRate = 0;
+static BOOL g_bCamera = FALSE;
+static BOOL g_bIQ = FALSE;
+static BARCODE g_iqResult;
+static BOOL g_bHasIQResult = FALSE;
 
 /* The option blocks; the plain ones are counted in 4-byte fields (BOOL or int). */
 static int32_t g_rgDecoderParams[8];
@@ -159,6 +165,37 @@ static BOOL CopyBlock(void *pTo, const void *pFrom, size_t nSize)
     }
     memcpy(pTo, pFrom, nSize);
     return TRUE;
+}
+
+/* Saves a blank 1x1 bitmap at szSaveFolder joined with szFileName. */
+static BOOL SavePicture(const char *pszSaveFolder, const char *pszFileName)
+{
+    static const unsigned char rgbyBitmap[58] =
+    {
+        'B', 'M', 58, 0, 0, 0, 0, 0, 0, 0, 54, 0, 0, 0,
+        40, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 24, 0, 0, 0, 0, 0, 4, 0, 0, 0,
+        0x13, 0x0B, 0, 0, 0x13, 0x0B, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
+        0xFF, 0xFF, 0xFF, 0
+    };
+    char szPath[2 * 256 + 2];
+    FILE *pFile;
+    BOOL bWritten;
+
+    if (pszSaveFolder[0] != '\0')
+    {
+        snprintf(szPath, sizeof szPath, "%s/%s", pszSaveFolder, pszFileName);
+    }
+    else
+    {
+        snprintf(szPath, sizeof szPath, "%s", pszFileName);
+    }
+    pFile = fopen(szPath, "wb");
+    if (pFile == NULL)
+    {
+        return FALSE;
+    }
+    bWritten = fwrite(rgbyBitmap, sizeof rgbyBitmap, 1, pFile) == 1;
+    return fclose(pFile) == 0 && bWritten;
 }
 
 #define OPTION_PAIR(SETTER, GETTER, BLOCK) \
@@ -353,15 +390,110 @@ BOOL IMAGER_SetSymbologyDefault(void)
     return TRUE;
 }
 
-/* The camera and image capture (IQ) are not stood in yet: each call fails. */
-BOOL IMAGER_CAMInit(void *hPictureWnd) { return FALSE; }
-BOOL IMAGER_CAMUnInit(void) { return FALSE; }
-BOOL IMAGER_CAMPreviewStart(void) { return FALSE; }
-BOOL IMAGER_CAMPreviewStop(void) { return FALSE; }
-BOOL IMAGER_CAMCapture(void) { return FALSE; }
-BOOL IMAGER_IQInit(void *hPictureWnd) { return FALSE; }
-BOOL IMAGER_IQUnInit(void) { return FALSE; }
-BOOL IMAGER_IQImagingStart(void) { return FALSE; }
-BOOL IMAGER_IQImagingStop(void) { return FALSE; }
-BOOL IMAGER_IQGetBarcodeData(char *pszBarData) { return FALSE; }
-BOOL IMAGER_IQGetBarcodeByteData(unsigned char *pbyBarData) { return FALSE; }
+BOOL IMAGER_CAMInit(void *hPictureWnd)
+{
+    if (!g_bOpen)
+    {
+        return FALSE;
+    }
+    g_bCamera = TRUE;
+    return TRUE;
+}
+
+BOOL IMAGER_CAMUnInit(void)
+{
+    if (!g_bOpen)
+    {
+        return FALSE;
+    }
+    g_bCamera = FALSE;
+    return TRUE;
+}
+
+BOOL IMAGER_CAMPreviewStart(void)
+{
+    return g_bOpen && g_bCamera;
+}
+
+BOOL IMAGER_CAMPreviewStop(void)
+{
+    return g_bOpen && g_bCamera;
+}
+
+BOOL IMAGER_CAMCapture(void)
+{
+    if (!g_bOpen || !g_bCamera)
+    {
+        return FALSE;
+    }
+    if (g_camParams.nSaveMode == 0)
+    {
+        return TRUE;
+    }
+    return SavePicture(g_camParams.szSaveFolder, g_camParams.szFileName);
+}
+
+BOOL IMAGER_IQInit(void *hPictureWnd)
+{
+    if (!g_bOpen)
+    {
+        return FALSE;
+    }
+    g_bIQ = TRUE;
+    return TRUE;
+}
+
+BOOL IMAGER_IQUnInit(void)
+{
+    if (!g_bOpen)
+    {
+        return FALSE;
+    }
+    g_bIQ = FALSE;
+    return TRUE;
+}
+
+/* Takes the next barcode as IMAGER_Read does; with none left nothing is captured. */
+BOOL IMAGER_IQImagingStart(void)
+{
+    BOOL bSaved = TRUE;
+    if (!g_bOpen || !g_bIQ)
+    {
+        return FALSE;
+    }
+    if (TakeNextScan(&g_iqResult))
+    {
+        g_bHasIQResult = TRUE;
+        if (g_iqParams.nSaveMode != 0)
+        {
+            bSaved = SavePicture(g_iqParams.szSaveFolder, g_iqParams.szFileName);
+        }
+        PostMessageW(g_hWnd, WM_IQ_DATA, 0, 0);
+    }
+    return bSaved;
+}
+
+BOOL IMAGER_IQImagingStop(void)
+{
+    return g_bOpen && g_bIQ;
+}
+
+BOOL IMAGER_IQGetBarcodeData(char *pszBarData)
+{
+    if (!g_bOpen || !g_bHasIQResult)
+    {
+        return FALSE;
+    }
+    strcpy(pszBarData, g_iqResult.szData);
+    return TRUE;
+}
+
+BOOL IMAGER_IQGetBarcodeByteData(unsigned char *pbyBarData)
+{
+    if (!g_bOpen || !g_bHasIQResult)
+    {
+        return FALSE;
+    }
+    memcpy(pbyBarData, g_iqResult.szData, g_iqResult.nLength);
+    return TRUE;
+}
