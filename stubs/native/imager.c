@@ -198,6 +198,17 @@ static BOOL SavePicture(const char *pszSaveFolder, const char *pszFileName)
     return fclose(pFile) == 0 && bWritten;
 }
 
+/* Keeps a value while the imager is open. */
+static BOOL KeepValue(int *pnTo, int nValue)
+{
+    if (!g_bOpen)
+    {
+        return FALSE;
+    }
+    *pnTo = nValue;
+    return TRUE;
+}
+
 #define OPTION_PAIR(SETTER, GETTER, BLOCK) \
     BOOL SETTER(const void *pBlock) { return CopyBlock(&BLOCK, pBlock, sizeof BLOCK); } \
     BOOL GETTER(void *pBlock) { return CopyBlock(pBlock, &BLOCK, sizeof BLOCK); }
@@ -286,12 +297,7 @@ int IMAGER_GetImagerType(void)
 
 BOOL IMAGER_SetImagerScanDataType(int nScanDataType)
 {
-    if (!g_bOpen)
-    {
-        return FALSE;
-    }
-    g_nScanDataType = nScanDataType;
-    return TRUE;
+    return KeepValue(&g_nScanDataType, nScanDataType);
 }
 
 int IMAGER_GetImagerScanDataType(void)
@@ -301,12 +307,7 @@ int IMAGER_GetImagerScanDataType(void)
 
 BOOL IMAGER_EnablePicklistMode(BOOL bIsEnabled)
 {
-    if (!g_bOpen)
-    {
-        return FALSE;
-    }
-    g_bPicklistMode = bIsEnabled;
-    return TRUE;
+    return KeepValue(&g_bPicklistMode, bIsEnabled);
 }
 
 BOOL IMAGER_IsPicklistModeEnabled(void)
@@ -392,22 +393,12 @@ BOOL IMAGER_SetSymbologyDefault(void)
 
 BOOL IMAGER_CAMInit(void *hPictureWnd)
 {
-    if (!g_bOpen)
-    {
-        return FALSE;
-    }
-    g_bCamera = TRUE;
-    return TRUE;
+    return KeepValue(&g_bCamera, TRUE);
 }
 
 BOOL IMAGER_CAMUnInit(void)
 {
-    if (!g_bOpen)
-    {
-        return FALSE;
-    }
-    g_bCamera = FALSE;
-    return TRUE;
+    return KeepValue(&g_bCamera, FALSE);
 }
 
 BOOL IMAGER_CAMPreviewStart(void)
@@ -435,22 +426,12 @@ BOOL IMAGER_CAMCapture(void)
 
 BOOL IMAGER_IQInit(void *hPictureWnd)
 {
-    if (!g_bOpen)
-    {
-        return FALSE;
-    }
-    g_bIQ = TRUE;
-    return TRUE;
+    return KeepValue(&g_bIQ, TRUE);
 }
 
 BOOL IMAGER_IQUnInit(void)
 {
-    if (!g_bOpen)
-    {
-        return FALSE;
-    }
-    g_bIQ = FALSE;
-    return TRUE;
+    return KeepValue(&g_bIQ, FALSE);
 }
 
 /* Takes the next barcode as IMAGER_Read does; with none left nothing is captured. */
