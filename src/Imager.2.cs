@@ -1020,12 +1020,13 @@ namespace ImagerNet
             // whatever length the driver actually wrote.
             string strBarType = Encoding.Default.GetString(pbyBarType, 0, 64);
             ImagerByteDataArgs args = new ImagerByteDataArgs(pbyBarData, strBarType, pnLength);
-            // The field is read twice, so a handler removed on another thread between the check
-            // and the call can still be invoked. The add and remove accessors lock only their own
-            // update.
-            if (this.imagerByteDataHandler != null)
+            // The field is read once, so a handler removed on another thread after the read can
+            // still be invoked, but the call never meets a null. The add and remove accessors lock
+            // only their own update.
+            ImagerByteDataDelegate handler = this.imagerByteDataHandler;
+            if (handler != null)
             {
-                this.imagerByteDataHandler(this, args);
+                handler(this, args);
             }
         }
 
@@ -1050,9 +1051,10 @@ namespace ImagerNet
                 IMAGER_GetScanData(pszBarType, pszBarData);
             }
             ImagerDataArgs args = new ImagerDataArgs(pszBarData.ToString(), pszBarType.ToString());
-            if (this.imagerDataHandler != null)
+            ImagerDataDelegate handler = this.imagerDataHandler;
+            if (handler != null)
             {
-                this.imagerDataHandler(this, args);
+                handler(this, args);
             }
         }
 
