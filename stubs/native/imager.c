@@ -5,7 +5,7 @@
  * one space, the data. IMAGER_Read takes the next one and posts WM_SCAN_DATA, through the coredll
  * stand-in, to the window given by IMAGER_SetHwnd. Options are kept and read back. A picture, of
  * the camera or of an image capture (IQ), is a blank 1x1 bitmap saved where the options say.
- * Each export has the form its declaration in src/Imager.2.cs marshals to: strings as UTF-8 char*,
+ * Each export has the form its declaration in src/Imager.cs marshals to: strings as UTF-8 char*,
  * Boolean as a 4-byte BOOL, enums as int, each option block at the size of its C# struct.
  */
 #define _GNU_SOURCE
